@@ -38,7 +38,7 @@ public class Bike_Manager_m : MonoBehaviour
 
 		public void ActivatingBike ()
 		{
-				int MyKartNo = UpgradePage.CurrentBike;
+				int MyKartNo = StaticVariables_m.SelectedBike;
 
 
 				if (_myBikes == null) {

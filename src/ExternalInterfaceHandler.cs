@@ -40,7 +40,7 @@ public class ExternalInterfaceHandler : MonoBehaviour
     {
         Debug.Log("::" + mAdsState);
         // Records the level current at the time of the ad request.
-        AdLevelNo = StaticVariables_m.CurrentLevel;
+        AdLevelNo = LevelselectionPage.CurrentLevel;
         switch (mAdsState)
         {
 			case eADS_STATE.GamePlay:
@@ -65,6 +65,7 @@ public class ExternalInterfaceHandler : MonoBehaviour
         Debug.Log("::" + _touchState);
         // Replaces any earlier callback, so only the most recent caller is notified by OnReturn.
         OnInterfaceCallback = onCallBack;
+        mButtonState = _touchState;
         switch (_touchState)
         {
 			case eBUTTON_CALL_STATE.MoreGames:

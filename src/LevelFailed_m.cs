@@ -27,7 +27,7 @@ public class LevelFailed_m : MonoBehaviour
 					
 			
 				// Level number is passed for the failed-page actions.
-				AdManager.instance.RunActions (AdManager.PageType.LF, StaticVariables_m.CurrentLevel, 0);
+				AdManager.instance.RunActions (AdManager.PageType.LF, LevelselectionPage.CurrentLevel, 0);
 		}
 
 

@@ -34,7 +34,7 @@ public class LevelWin_m : MonoBehaviour
 	{
 		
 		if (AdManager.instance) {
-			AdManager.instance.RunActions (AdManager.PageType.LC, StaticVariables_m.CurrentLevel, 0);
+			AdManager.instance.RunActions (AdManager.PageType.LC, LevelselectionPage.CurrentLevel, 0);
 				}
 
 		base.Invoke ("ShowLevelCompleteAd", 0.5f);
@@ -44,9 +44,9 @@ public class LevelWin_m : MonoBehaviour
 	{
 		// The last level never raises the saved count; otherwise it rises to CurrentLevel and
 		// never falls.
-		if (StaticVariables_m.CurrentLevel < StaticVariables_m.TotalLevels) {
-		if (StaticVariables_m.CurrentLevel >= PlayerPrefs.GetInt (StaticVariables_m.strUnlockedLevelsNo))
-			PlayerPrefs.SetInt (StaticVariables_m.strUnlockedLevelsNo, StaticVariables_m.CurrentLevel);
+		if (LevelselectionPage.CurrentLevel < StaticVariables_m.TotalLevels) {
+		if (LevelselectionPage.CurrentLevel >= PlayerPrefs.GetInt (StaticVariables_m.strUnlockedLevelsNo))
+			PlayerPrefs.SetInt (StaticVariables_m.strUnlockedLevelsNo, LevelselectionPage.CurrentLevel);
 		}
 		 
 
@@ -120,8 +120,9 @@ public class LevelWin_m : MonoBehaviour
 		                                         "onupdate", "Setval", "onupdatetarget", gameObject));
 	}
 
-	void Setval ()
+	void Setval (float Val)
 	{
+		mtTotalGems.text = Val.ToString ("0");
 	}
 
 	/// <summary>

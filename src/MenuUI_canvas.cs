@@ -241,12 +241,12 @@ public class MenuUI_canvas : MonoBehaviour
 
                 if (ButtonName == "play")
                 {
-                    print(StaticVariables_m.CurrentLevel + "            " + (PlayerPrefs.GetInt(StaticVariables_m.strUnlockedLevelsNo) + 1));
+                    print(LevelselectionPage.CurrentLevel + "            " + (PlayerPrefs.GetInt(StaticVariables_m.strUnlockedLevelsNo) + 1));
 
                     // The highest playable level is the stored unlock count plus one. With 4
                     // stored, levels 1 to 5 open and level 6 goes to the purchase. With no key
                     // stored, GetInt returns 0, so only level 1 is playable.
-                    if (PlayerPrefs.GetInt(StaticVariables_m.strUnlockedLevelsNo) + 1 >= StaticVariables_m.CurrentLevel)
+                    if (PlayerPrefs.GetInt(StaticVariables_m.strUnlockedLevelsNo) + 1 >= LevelselectionPage.CurrentLevel)
                     {
 
                         CheckForUnlockStatus();
@@ -636,6 +636,7 @@ public class MenuUI_canvas : MonoBehaviour
 
     public void SetGemsCount(int CoinCount, Text MycointText)
     {
+        MycointText.text = string.Empty + CoinCount;
     }
 
 

@@ -42,7 +42,7 @@ public class UI_Manager_m : MonoBehaviour
 		// level-1 help image.
 		if(!MenuUI_canvas.fromresume)
 		{
-			if (StaticVariables_m.CurrentLevel == 1)
+			if (LevelselectionPage.CurrentLevel == 1)
 			{
 				CloseIngameUI();
                 if (helpimage != null)
@@ -420,7 +420,8 @@ public class UI_Manager_m : MonoBehaviour
 	
     public void CloseAddLevelFailed()
     {
-
+		prelvlfailactive =false;
+        StartCoroutine(_goLevelFailedAdd.GetComponent<PopUpAnimationEffects>().OnExitAnimation(0.3f));
     }
     [Header("GamePaused")]
     public GameObject _goGamePaused;
