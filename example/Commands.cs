@@ -51,7 +51,7 @@ public static class Commands
 		var go = Find(args[0]);
 		foreach (var c in go.GetComponents().ToArray())
 		{
-			var m = c.GetType().GetMethod(args[1], BindingFlags.Instance | BindingFlags.Public);
+			var m = c.GetType().GetMethod(args[1], BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public);
 			if (m == null) continue;
 			var call = m.GetParameters().Select((p, i) => i + 2 < args.Length
 				? (p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, args[i + 2], true) : Convert.ChangeType(args[i + 2], p.ParameterType, CultureInfo.InvariantCulture))

@@ -282,7 +282,7 @@ public static class Scenes
 		var data = Add<LevelData_m>(root);
 		data._goStartpos = Obj("StartPos", root);
 		data._goMidpoint = Obj("MidPoint", root, z: 100);
-		data.mfGameTime = 90;
+		data.mfGameTime = 60 + 30 * n;
 		string[] tags = { "Start", "CheckPoint", "ZoomIn", "ZoomOut", "Levelfail", "End" };
 		for (int i = 0; i < tags.Length; i++)
 		{

@@ -51,6 +51,7 @@ public class GameWinStartConditions_m : MonoBehaviour
 				SmoothFollowCs.Instance.CameraView(0,1.2f,-4);
 				}
 		    	GameManager.instance.ShowLevelCompletePage();
+		    	UI_Manager_m.Instance.ShowLevelWin();
 		    }
 
 		   else if(gameObject.tag =="Levelwin")
@@ -79,11 +80,12 @@ public class GameWinStartConditions_m : MonoBehaviour
 			}
 			else if(gameObject.tag =="CheckPoint")
 			{
-					// Saves the bike's local position and coin count. The collider is then
+					// Saves the bike's local position, coin count and time left. The collider is then
 					// disabled, so each checkpoint saves only once.
 					StaticVariables_m._mvResumepos=Bike_Manager_m.instance._myBikes.transform.localPosition;
 					gameObject.GetComponent<BoxCollider>().enabled=false;
 					StaticVariables_m.ResumeCoin=StaticVariables_m.CoinCount;
+					StaticVariables_m.mfResumetime=GameManager_m.Instance.mfGameTime;
 					SoundController.instance.PlayClip(SoundController.instance.SavePoint);
 
 					print(StaticVariables_m.ResumeCoin +"StaticVariables_m.ResumeCoin");

@@ -104,6 +104,8 @@ namespace UnityEngine
 
 		static void Send(GameObject target, string message, object arg)
 		{
+			var colliders = target.GetComponents().OfType<Collider>().ToArray();
+			if (colliders.Length > 0 && !colliders.Any(c => c.enabled)) return; // a disabled collider meets nothing
 			foreach (var mb in target.GetComponents().OfType<MonoBehaviour>().ToArray())
 				if (Live(mb)) mb.Message(message, arg);
 		}
