@@ -54,7 +54,7 @@ public class MobileControl_m : MonoBehaviour,IPointerUpHandler,IPointerDownHandl
        StaticVariables_m.AccelarationValue =1;
       
    }
-   else
+   else if(!StaticVariables_m.mbBrake)
    {
 
        // When idle, the brake creeps up 0.1 per second toward 1, and the throttle is held at 0.01.

@@ -21,11 +21,12 @@ public static class Game
 			.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
 	}
 
-	public static void Launch(string scene = "MenuScene")
+	public static void Launch(string scene = "MenuScene", System.Action setup = null)
 	{
 		Host.Reset();
 		PlayerPrefs.DeleteAll();
 		foreach (var s in statics) s.Key.SetValue(null, s.Value);
+		setup?.Invoke();
 		Host.Start(scene);
 		Host.Step();
 	}
@@ -35,6 +36,14 @@ public static class Game
 		foreach (var c in commands) Commands.Run(c);
 	}
 
+	/// <summary>Starts the race scene straight away on a level, with saved coins.</summary>
+	public static void Race(int level = 2, int coins = 100) => Launch("InGame", () =>
+	{
+		LevelselectionPage.CurrentLevel = level;
+		PlayerPrefs.SetInt("CoinCount", coins);
+	});
+
+	public static GameObject Bike => Bike_Manager_m.instance._myBikes;
 	public static GameObject Get(string name) => Host.FindAny(name);
 	public static string Label(string name) => Get(name).GetComponent<Text>().text;
 	public static bool Shown(string name) => Get(name) is GameObject go && go.activeInHierarchy;
