@@ -7,8 +7,6 @@ using System.Collections;
 /// </summary>
 public class MenuPopupAnimationEffect : MonoBehaviour
 {
-	public float mfExitTime = 0.3f;
-
 	public IEnumerator OnEntryAnimation (eMenuState _state)
 	{
 		StaticVariables_m.mPreviousState = StaticVariables_m.mMeneState;
@@ -18,7 +16,7 @@ public class MenuPopupAnimationEffect : MonoBehaviour
 
 	public IEnumerator OnExitAnimation ()
 	{
-		yield return new WaitForSeconds (mfExitTime);
+		yield return new WaitForSeconds (0.3f);
 		gameObject.SetActive (false);
 	}
 }

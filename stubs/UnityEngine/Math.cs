@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero => new Vector2(0, 0);
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public override string ToString() => $"({x:F2}, {y:F2})";
 	}
@@ -133,7 +132,6 @@ namespace UnityEngine
 		public static int FloorToInt(float f) => (int)MathF.Floor(f);
 		public static float Sin(float f) => MathF.Sin(f);
 		public static float Clamp01(float f) => Math.Clamp(f, 0f, 1f);
-		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 	}
 
 	public static class Random
