@@ -54,7 +54,7 @@ public static class Commands
 			var m = c.GetType().GetMethod(args[1], BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public);
 			if (m == null) continue;
 			var call = m.GetParameters().Select((p, i) => i + 2 < args.Length
-				? (p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, args[i + 2], true) : Convert.ChangeType(args[i + 2], p.ParameterType, CultureInfo.InvariantCulture))
+				? Host.ConvertArg(args[i + 2], p.ParameterType)
 				: p.HasDefaultValue ? p.DefaultValue : null).ToArray();
 			try { m.Invoke(c, call); }
 			catch (TargetInvocationException e) { Debug.LogError(e.InnerException); }

@@ -185,7 +185,7 @@ namespace UnityEngine
 			return methods[(type, name)] = m;
 		}
 
-		internal static object ConvertArg(object value, Type type)
+		public static object ConvertArg(object value, Type type)
 		{
 			if (type.IsInstanceOfType(value)) return value;
 			if (type.IsEnum) return Enum.Parse(type, value.ToString(), true);
