@@ -21,10 +21,10 @@ public static class Commands
 		{
 			case "quit": return false;
 			case "wait": Host.Run(float.Parse(rest, CultureInfo.InvariantCulture)); break;
-			case "click": Click(rest); break;
+			case "click": Click(rest, output); break;
 			case "send": Send(rest.Split(' ')); break;
-			case "down": Host.PointerDown(Find(rest)); break;
-			case "up": Host.PointerUp(Find(rest)); break;
+			case "down": if (Find(rest).activeInHierarchy) Host.PointerDown(Find(rest)); break;
+			case "up": if (Find(rest).activeInHierarchy) Host.PointerUp(Find(rest)); break;
 			case "enter": Enter(Find(rest)); break;
 			case "key": Host.PressKey(Enum.Parse<KeyCode>(rest, true)); Host.Step(); break;
 			case "type": MenuBase.TypedText = rest; Host.Step(); break;
@@ -37,10 +37,13 @@ public static class Commands
 
 	static GameObject Find(string name) => Host.FindAny(name) ?? throw new ArgumentException("no object named " + name);
 
-	/// <summary>A menu button: the scene's router gets the button's name.</summary>
-	static void Click(string name)
+	/// <summary>A menu button: the scene's router gets the button's name, unless the shown page holds it hidden.</summary>
+	static void Click(string name, TextWriter output)
 	{
-		if (MenuUI_canvas.Instance) MenuUI_canvas.Instance.OnButtonClick(name);
+		if (Host.SceneObjects().Where(g => g.activeInHierarchy && (g.GetComponent<MenuPopupAnimationEffect>() || g.GetComponent<PopUpAnimationEffects>()))
+			.SelectMany(Host.Tree).Any(b => !b.activeInHierarchy && string.Equals(b.name, name, StringComparison.OrdinalIgnoreCase)))
+			output.WriteLine(name + " is hidden");
+		else if (MenuUI_canvas.Instance) MenuUI_canvas.Instance.OnButtonClick(name);
 		else if (UI_Manager_m.Instance) UI_Manager_m.Instance.OnClickButton(name);
 		else throw new InvalidOperationException("this scene has no button router");
 	}
@@ -48,6 +51,7 @@ public static class Commands
 	/// <summary>A button wired in the editor to a public method of a script on OBJECT.</summary>
 	static void Send(string[] args)
 	{
+		if (args[0] == "ExternalInterfaceHandler" && args[1] == "OnReturn") throw new ArgumentException("the platform's answer to a purchase is not the player's to give");
 		var go = Find(args[0]);
 		foreach (var c in go.GetComponents().ToArray())
 		{

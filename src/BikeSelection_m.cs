@@ -271,7 +271,7 @@ public class BikeSelection_m : MonoBehaviour
 						_goPlayButton.SetActive (false); 
 						_goBuyButton.SetActive (true); 
 						_goPriceTAg.SetActive (true);
-						Adbutton.SetActive (false);
+						Adbutton.SetActive (true);
 
 				}
 

@@ -75,6 +75,12 @@ public class ExternalInterfaceHandler : MonoBehaviour
 			case eBUTTON_CALL_STATE.FBShare:
 				AdManager.instance.FacebookShare(0);
 				break;
+
+			case eBUTTON_CALL_STATE.CharacterUnlockVideoAds:
+			case eBUTTON_CALL_STATE.RewardVideoAds:
+			case eBUTTON_CALL_STATE.CoinVideoAds:
+				AdManager.instance.ShowRewardVideoWithCallback(completed => { if (completed) OnReturn(_touchState); });
+				break;
         }
     }
     public void OnPGSRelatedCalls(eBUTTON_CALL_STATE _touchState, int ScoreVal = 0)

@@ -52,5 +52,9 @@ public class StoreManager_m : MonoBehaviour
 
 		public void SetBuyValue ()
 		{ 
+				mtNoAds.text = ExternalInterfaceHandler.Instance.getStringForBuyButtons (0);
+				mtUnlockAllbike.text = ExternalInterfaceHandler.Instance.getStringForBuyButtons (1);
+				mtUnlockAllLevels.text = ExternalInterfaceHandler.Instance.getStringForBuyButtons (2);
+				mtUnlockAll.text = ExternalInterfaceHandler.Instance.getStringForBuyButtons (3);
 		}
 }

@@ -88,8 +88,13 @@ public class MenuTests
 		Assert.Equal("5000", Label("BikePrice"));
 		Assert.True(Shown("Buy"));
 		Assert.False(Shown("Play"));
+		Do("click play", "wait 0.5");
+		Assert.Equal("MenuScene", Host.ActiveScene);
+		Assert.True(Shown("BikeSelection"));
 		Do("click next", "click next");
 		Assert.False(Shown("Next"));
+		Do("click next");
+		Assert.True(Shown("Bike3"));
 		Do("click previous", "click previous");
 		PlayerPrefs.SetInt("CoinCount", 6000);
 		Do("click buy");
@@ -115,16 +120,19 @@ public class MenuTests
 	{
 		Launch();
 		Do("click play", "wait 0.5", "click play", "wait 0.5", "click next");
+		AdManager.instance.SkipVideos = true;
+		Do("click unlockwithad");
 		Assert.Equal("3", Label("VideoAdsCount"));
+		AdManager.instance.SkipVideos = false;
 		foreach (var left in new[] { "2", "1" })
 		{
-			Do("click unlockwithad", "send ExternalInterfaceHandler OnReturn");
+			Do("click unlockwithad");
 			Assert.Equal(left, Label("VideoAdsCount"));
 		}
 		Assert.True(Shown("Buy"));
-		Do("click unlockwithad", "send ExternalInterfaceHandler OnReturn");
+		Do("click unlockwithad");
 		Assert.True(Shown("Play"));
-		Assert.Equal('1', PlayerPrefs.GetString(" UnlockedBikes")[1]);
+		Assert.Equal("110000000000000", PlayerPrefs.GetString(" UnlockedBikes"));
 	}
 
 	[Fact]
@@ -133,7 +141,7 @@ public class MenuTests
 		Launch();
 		Do("click play", "wait 0.5", "click play", "wait 0.5", "click next", "click next");
 		Assert.Equal("5", Label("VideoAdsCount"));
-		Do("click unlockwithad", "send ExternalInterfaceHandler OnReturn", "click previous");
+		Do("click unlockwithad", "click previous");
 		Assert.Equal("3", Label("VideoAdsCount"));
 	}
 
@@ -141,14 +149,18 @@ public class MenuTests
 	public void StorePurchasesUnlockOnlyOnThePlatformsReturn()
 	{
 		Launch();
-		Do("click store", "wait 0.5", "click unlockbike");
+		Do("click store", "wait 0.5");
+		foreach (var price in new[] { "NoAdsPrice", "UnlockAllBikesPrice", "UnlockAllLevelsPrice", "UnlockAllPrice" })
+			Assert.Equal("Buy", Label(price));
+		Do("click unlockbike");
 		Assert.True(Shown("StoreUnlockBike"));
-		Do("send ExternalInterfaceHandler OnReturn");
+		ExternalInterfaceHandler.Instance.OnReturn();
 		Assert.Equal("111111111111111", PlayerPrefs.GetString(" UnlockedBikes"));
 		Assert.False(Shown("StoreUnlockBike"));
 		Assert.True(Shown("StoreUnlockAll"));
 		Assert.Equal(0.5f, Get("LevelIcon3").GetComponent<Renderer>().material.color.a);
-		Do("click unlockall", "send ExternalInterfaceHandler OnReturn");
+		Do("click unlockall");
+		ExternalInterfaceHandler.Instance.OnReturn();
 		Assert.Equal(14, PlayerPrefs.GetInt(" UnlockedLevels"));
 		Assert.False(Shown("StoreUnlockLevels"));
 		Assert.False(Shown("StoreUnlockAll"));

@@ -15,7 +15,7 @@ public class RaceEndTests
 		Assert.Equal("3840", Label("WinCoins"));
 		Assert.Equal(3940, Coins);
 		Assert.Equal("3940", Label("WinTotal"));
-		Do("wait 1", "click dublegems", "send ExternalInterfaceHandler OnReturn");
+		Do("wait 1", "click dublegems");
 		Assert.Equal("100", Label("WinCoins"));
 		Assert.Equal(3990, Coins);
 		Assert.False(Shown("DoubleCoins"));

@@ -14,7 +14,9 @@ public class RaceTests
 	public void LevelStartSpawnsTheLevelAndTheChosenBikeAndShowsLevelOneHelp()
 	{
 		Launch();
-		Do("click play", "wait 0.5", "click play", "wait 0.5", "click next", "click next", "click play", "wait 2.2");
+		Do("click play", "wait 0.5", "click play", "wait 0.5", "click next", "click next");
+		PlayerPrefs.SetInt("CoinCount", 20000);
+		Do("click buy", "click play", "wait 2.2");
 		Assert.Equal("InGame", Host.ActiveScene);
 		Assert.NotNull(GameObject.Find("Level_1(Clone)"));
 		Assert.NotNull(GameObject.Find("DevilsBike_NEW_2(Clone)"));
@@ -22,6 +24,10 @@ public class RaceTests
 		Do("wait 1");
 		Assert.True(Shown("HelpImage"));
 		Assert.False(Shown("InGameUI"));
+		var hub = GameObject.Find("gameScenario").GetComponent<controlHub>();
+		float idle = hub.Vertical;
+		Do("down Accelerator", "wait 0.5");
+		Assert.Equal(idle, hub.Vertical);
 		Do("wait 3.5");
 		Assert.False(Shown("HelpImage"));
 		Assert.True(Shown("InGameUI"));
