@@ -23,8 +23,8 @@ public static class Commands
 			case "wait": Host.Run(float.Parse(rest, CultureInfo.InvariantCulture)); break;
 			case "click": Click(rest, output); break;
 			case "send": Send(rest.Split(' ')); break;
-			case "down": if (Find(rest).activeInHierarchy) Host.PointerDown(Find(rest)); break;
-			case "up": if (Find(rest).activeInHierarchy) Host.PointerUp(Find(rest)); break;
+			case "down": Host.PointerDown(Find(rest)); break;
+			case "up": Host.PointerUp(Find(rest)); break;
 			case "enter": Enter(Find(rest)); break;
 			case "key": Host.PressKey(Enum.Parse<KeyCode>(rest, true)); Host.Step(); break;
 			case "type": MenuBase.TypedText = rest; Host.Step(); break;

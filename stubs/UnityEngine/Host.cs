@@ -89,11 +89,13 @@ namespace UnityEngine
 
 		public static void PointerDown(GameObject go)
 		{
+			if (!go.activeInHierarchy) return;
 			foreach (var h in go.GetComponents().OfType<EventSystems.IPointerDownHandler>().ToArray())
 				h.OnPointerDown(new EventSystems.PointerEventData());
 		}
 		public static void PointerUp(GameObject go)
 		{
+			if (!go.activeInHierarchy) return;
 			foreach (var h in go.GetComponents().OfType<EventSystems.IPointerUpHandler>().ToArray())
 				h.OnPointerUp(new EventSystems.PointerEventData());
 		}
