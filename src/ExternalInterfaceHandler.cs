@@ -78,8 +78,11 @@ public class ExternalInterfaceHandler : MonoBehaviour
 
 			case eBUTTON_CALL_STATE.CharacterUnlockVideoAds:
 			case eBUTTON_CALL_STATE.RewardVideoAds:
-			case eBUTTON_CALL_STATE.CoinVideoAds:
 				AdManager.instance.ShowRewardVideoWithCallback(completed => { if (completed) OnReturn(_touchState); });
+				break;
+
+			case eBUTTON_CALL_STATE.CoinVideoAds:
+				AdManager.instance.ShowRewardVideo(1000, AdManager.RewardType.Coins);
 				break;
         }
     }
@@ -94,6 +97,10 @@ public class ExternalInterfaceHandler : MonoBehaviour
 
 			case eBUTTON_CALL_STATE.ShowLeaderboard:
 				AdManager.instance.ShowLeaderBoards ();
+				break;
+
+			case eBUTTON_CALL_STATE.SignIn:
+				AdManager.instance.SignIn ();
 				break;
         }
     }

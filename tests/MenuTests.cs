@@ -183,17 +183,28 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void PlatformCallsReachTheServiceAndSignInAnswersSetTheLabel()
+	public void PlatformCallsReachTheServiceAndSignInTogglesTheLabel()
 	{
 		Launch();
 		Do("click more", "click achivement", "click leaderboard");
 		Assert.Contains("ShowMoreGames", Requests);
 		Assert.Contains("ShowAchievements", Requests);
 		Assert.Contains("ShowLeaderBoards", Requests);
-		Do("click signin", "send ExternalInterfaceHandler OnSignedInResponse");
+		Do("click signin");
 		Assert.Equal("Sign Out", Label("SignInText"));
-		Do("send ExternalInterfaceHandler OnSignedOutResponse");
+		Do("click signin");
 		Assert.Equal("Sign In", Label("SignInText"));
+	}
+
+	[Theory]
+	[InlineData(false, 1100)]
+	[InlineData(true, 100)]
+	public void CoinVideoPaysOnlyWhenCompleted(bool skip, int expected)
+	{
+		Launch();
+		AdManager.instance.SkipVideos = skip;
+		Do("click watchad");
+		Assert.Equal(expected, Coins);
 	}
 
 	[Fact]

@@ -21,11 +21,11 @@ public class RaceEndTests
 		Assert.False(Shown("DoubleCoins"));
 		Do("wait 1.5");
 		Assert.Equal("3990", Label("WinTotal"));
-		Do("send LevelWin WatchAd 1000", "wait 1.5");
+		Do("click watchad", "wait 1.5");
+		Assert.Equal(4990, Coins);
 		Assert.Equal("4990", Label("WinTotal"));
-		Do("click share", "click watchad");
+		Do("click share");
 		Assert.Contains("FacebookShare 0", Requests);
-		Assert.Contains("ShowRewardVideo 1000 Coins", Requests);
 	}
 
 	[Theory]

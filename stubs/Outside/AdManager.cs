@@ -1,6 +1,10 @@
 // Stand-in for the ad, store, leaderboard and share service (AdManager). Plain: it records each
 // request so a test or the example's "show" can see it. A rewarded video completes unless
-// SkipVideos is set; BuyItem is a store purchase and answers unpaid: it completes nothing.
+// SkipVideos is set; a completed coin video (ShowRewardVideo) pays its amount as a service answers a
+// Unity game, by SendMessage("WatchAd", amount) to the scene's active objects (Unity sends none to an
+// inactive object, so hidden popups get none). SignIn signs in, or out when signed in, and answers
+// with OnSignedInResponse / OnSignedOutResponse to the "ExternalInterfaceHandler" object.
+// BuyItem is a store purchase and answers unpaid: it completes nothing.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,6 +17,7 @@ public class AdManager : MonoBehaviour
 
 	public List<string> Requests = new List<string>();
 	public bool SkipVideos;
+	bool signedIn;
 
 	void Awake()
 	{
@@ -33,7 +38,20 @@ public class AdManager : MonoBehaviour
 	public void ShowAchievements() => Record("ShowAchievements");
 	public void ShowLeaderBoards() => Record("ShowLeaderBoards");
 	public void SubmitScore(int score) => Record("SubmitScore " + score);
-	public void ShowRewardVideo(int amount, RewardType type) => Record("ShowRewardVideo " + amount + " " + type);
+	public void ShowRewardVideo(int amount, RewardType type)
+	{
+		Record("ShowRewardVideo " + amount + " " + type);
+		if (SkipVideos) return;
+		foreach (var go in Host.SceneObjects())
+			if (go.activeInHierarchy) go.SendMessage("WatchAd", amount);
+	}
+
+	public void SignIn()
+	{
+		signedIn = !signedIn;
+		Record(signedIn ? "SignIn" : "SignOut");
+		GameObject.Find("ExternalInterfaceHandler").SendMessage(signedIn ? "OnSignedInResponse" : "OnSignedOutResponse");
+	}
 
 	public void ShowRewardVideoWithCallback(Action<bool> onDone)
 	{
