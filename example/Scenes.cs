@@ -338,6 +338,10 @@ public static class Scenes
 		move._targetObj = Obj("MovingBlock", root, z: 135);
 		move.moveDis = 5; move.moveTime = 1; move.xDir = true;
 		Zombie("MoveZombie", mover);
+		var autoMove = Add<TriggerToMove>(Trigger(Obj("AutoMoveTrigger", root, z: 132)).gameObject);
+		autoMove._targetObj = Obj("AutoMovingBlock", root, z: 137);
+		autoMove.moveDis = 5; autoMove.moveTime = 1; autoMove.move = true;
+		Zombie("AutoMoveZombie", autoMove.gameObject);
 		Zombie("Zombie", root).transform.localPosition = new Vector3(0, 0, 140);
 
 		var road = Obj("Road", root);

@@ -120,14 +120,14 @@ public class BikeSelection_m : MonoBehaviour
 		{
 				increselight = false;
 				decreselight = true;
-				CancelInvoke ("reduselight");
+				CancelInvoke ("reduselightani");
 		}
 
 		void increselightani ()
 		{
 				increselight = true;
 				decreselight = false;
-				CancelInvoke ("increselight");
+				CancelInvoke ("increselightani");
 		}
 
 		public void NextButton ()

@@ -76,8 +76,9 @@ public class CameraFollower_m : MonoBehaviour
 				Obj=_LiCampos[3];;
 			break;
 		}
-    // One-second move. SetingupCamerarFollow runs when it completes and re-captures the offsets
-    // from wherever the camera ended.
+    // One-second move; following stops so LateUpdate does not hold the camera. SetingupCamerarFollow
+    // runs when it completes and re-captures the offsets from wherever the camera ended.
+    mbStartFollow=false;
     iTween.MoveTo(this.gameObject,iTween.Hash("position",Obj.transform.position,"time",1,"easetype",iTween.EaseType.easeInOutSine,"oncompletetarget",this.gameObject,"oncomplete","SetingupCamerarFollow"));	}
 
 	void CamerapositionFind()

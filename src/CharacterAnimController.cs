@@ -7,6 +7,8 @@ public class CharacterAnimController : MonoBehaviour {
 	public float _delay;
 
 	void Start () {
+		// Drops the swap that OnEnable already scheduled, so only one loop runs.
+		CancelInvoke();
 		if(!characterSelction)
 		SetAnimation();
 		else

@@ -71,7 +71,7 @@ public class Coin : MonoBehaviour
 		iTween.ValueTo (gameObject,iTween.Hash ("From",miCurrentcoin,
 		                                        "to",TargetCoin,
 		                                        "time",0.25f,
-		                                        "easetypae",iTween.EaseType.linear,
+		                                        "easetype",iTween.EaseType.linear,
 		                                        "onupdate","Setval",
 		                                        "onupdatetarget",gameObject));
 	}

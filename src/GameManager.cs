@@ -120,6 +120,7 @@ public class GameManager : MonoBehaviour {
         // Puts the bike back at the stored resume position with physics enabled again.
         Bike_Manager_m.instance._myBikes.transform.localPosition = StaticVariables_m._mvResumepos;
         isGamepause = false;
+        isTimeUp = false;
     }
     void GetTmeUpDateText()
     {

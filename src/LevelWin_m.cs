@@ -116,7 +116,7 @@ public class LevelWin_m : MonoBehaviour
 	{
 		// Animates from the old total to the new one over 0.25 s after a 1 s delay.
 		iTween.ValueTo (gameObject, iTween.Hash ("From", TotalGemsCount, 
-		                                         "to", TargetGemscount, "time", 0.25f, "delay", 1, "easetypae", iTween.EaseType.linear, 
+		                                         "to", TargetGemscount, "time", 0.25f, "delay", 1, "easetype", iTween.EaseType.linear, 
 		                                         "onupdate", "Setval", "onupdatetarget", gameObject));
 	}
 
@@ -144,10 +144,10 @@ public class LevelWin_m : MonoBehaviour
 		if (AddButton != null) {
 			AddButton.SetActive (false);
 		}
-		// Shows double the level coins; one extra share is added since the first was already
+		// Shows double the time score; one extra share is added since the first was already
 		// counted.
-		mtCollectedGems.text = (miLevelGems * 2).ToString ("0");
-		PlayerPrefs.SetInt (StaticVariables_m.strCoinCount, PlayerPrefs.GetInt (StaticVariables_m.strCoinCount) + miLevelGems);
+		mtCollectedGems.text = (timescore * 2).ToString ("0");
+		PlayerPrefs.SetInt (StaticVariables_m.strCoinCount, PlayerPrefs.GetInt (StaticVariables_m.strCoinCount) + timescore);
 		TargetGemscount = PlayerPrefs.GetInt (StaticVariables_m.strCoinCount);
 		SetvalIncrement ();
 	}

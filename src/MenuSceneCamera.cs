@@ -11,7 +11,7 @@ public class MenuSceneCamera : MonoBehaviour
 	public GameObject _goPos1, _goPos2;
 	public GameObject _goGate;
 	public Image _ImShadow;
-	float _mfAlpha;
+	float _mfAlpha = 1;
 
 	void Awake()
 	{
@@ -25,9 +25,8 @@ public class MenuSceneCamera : MonoBehaviour
 
 	void Update()
 	{
-		// Zero is skipped, so the final alpha of 0 is never applied and the overlay keeps the last
-		// nonzero value.
-		if (_ImShadow && _mfAlpha != 0)
+		// The overlay stays black until the fade starts and ends fully transparent.
+		if (_ImShadow)
 			_ImShadow.GetComponent<Image> ().color = new Color (_ImShadow.color.r, _ImShadow.color.g, _ImShadow.color.b, _mfAlpha);
 	}
 

@@ -52,8 +52,8 @@ public class SmoothFollowCs : MonoBehaviour
                   if (mbFollowBehind) 
                 {
                     // In follow-behind mode mfXpos is ignored and the offset is straight back and
-                    // up in the target's local space.
-                    mvWantedpostion = Target.TransformPoint(0, mfHeight, -mfDistance);
+                    // up in the target's local space, whatever the sign of the view's z.
+                    mvWantedpostion = Target.TransformPoint(0, mfHeight, -Mathf.Abs(mfDistance));
                 }
                 else 
                {

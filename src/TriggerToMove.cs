@@ -10,11 +10,11 @@ public class TriggerToMove : MonoBehaviour
 
 	void Start ()
 	{
-		if(move)Check();
-
 		// Only the first child is checked for a zombie.
 		if(transform.childCount>0)
 		_zombiee=transform.GetChild(0).GetComponent<ZombieeTrigger>();
+
+		if(move)Check();
 	}
 
 	void OnTriggerEnter ()

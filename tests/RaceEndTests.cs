@@ -7,7 +7,7 @@ using static Game;
 public class RaceEndTests
 {
 	[Fact]
-	public void WinScreenUnlocksPaysTheTimeScoreAndDoublesTheRunsCoins()
+	public void WinScreenUnlocksPaysTheTimeScoreAndDoublesIt()
 	{
 		Race(coins: 100);
 		Do("enter Coin1", "wait 20", "enter EndTrigger", "wait 1.1");
@@ -16,14 +16,14 @@ public class RaceEndTests
 		Assert.Equal(3940, Coins);
 		Assert.Equal("3940", Label("WinTotal"));
 		Do("wait 1", "click dublegems");
-		Assert.Equal("100", Label("WinCoins"));
-		Assert.Equal(3990, Coins);
+		Assert.Equal("7680", Label("WinCoins"));
+		Assert.Equal(7780, Coins);
 		Assert.False(Shown("DoubleCoins"));
 		Do("wait 1.5");
-		Assert.Equal("3990", Label("WinTotal"));
+		Assert.Equal("7780", Label("WinTotal"));
 		Do("click watchad", "wait 1.5");
-		Assert.Equal(4990, Coins);
-		Assert.Equal("4990", Label("WinTotal"));
+		Assert.Equal(8780, Coins);
+		Assert.Equal("8780", Label("WinTotal"));
 		Do("click share");
 		Assert.Contains("FacebookShare 0", Requests);
 	}
@@ -108,10 +108,16 @@ public class RaceEndTests
 		Assert.True((cam.position - new Vector3(8, 2.5f, 2)).magnitude < 0.05f);
 
 		var follower = Get("CameraFollower").transform;
-		Do("send CameraFollower CameraViewChange side", "wait 1.1");
+		Do("send CameraFollower CameraViewChange side", "wait 0.5");
+		Assert.InRange(follower.position.x, -3.9f, 1.9f);
+		Do("wait 0.6");
 		Assert.True((follower.position - Get("SideView").transform.position).magnitude < 0.01f);
 		Bike.transform.position += new Vector3(0, 0, 10);
 		Do("wait 0.1");
 		Assert.True((follower.position - new Vector3(-4, 2, 4)).magnitude < 0.01f);
+
+		cam.GetComponent<SmoothFollowCs>().mbFollowBehind = true;
+		Do("enter ZoomInTrigger", "wait 3");
+		Assert.True((cam.position - new Vector3(0, 2.5f, 9)).magnitude < 0.05f);
 	}
 }

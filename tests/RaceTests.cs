@@ -115,6 +115,8 @@ public class RaceTests
 		Assert.False(Shown("TimeUp"));
 		Assert.True(Shown("ResumePage"));
 		Assert.Equal("", Label("FailCoins"));
+		Do("send GameManager ContinueGame", "wait 1");
+		Assert.Equal("00 : 59", Label("ClockText"));
 		Do("wait 5");
 		Assert.False(Shown("ResumePage"));
 		Assert.True(Shown("LevelFailed"));

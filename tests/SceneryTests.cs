@@ -54,6 +54,7 @@ public class SceneryTests
 	public void TriggeredTrapsDropMoveOnceAndShootTheirZombies()
 	{
 		Race();
+		Assert.False(Get("AutoMoveZombieBody").activeSelf);
 		Do("enter Bricks", "enter HeavyBricks", "wait 1.1");
 		Assert.InRange(Get("Bricks").transform.position.y, 5f, 9.9f);
 		Assert.NotNull(Get("HeavyBricks").GetComponent<Rigidbody>());

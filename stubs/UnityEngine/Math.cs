@@ -131,6 +131,7 @@ namespace UnityEngine
 		public const float Deg2Rad = MathF.PI / 180f, Rad2Deg = 180f / MathF.PI;
 		public static int FloorToInt(float f) => (int)MathF.Floor(f);
 		public static float Sin(float f) => MathF.Sin(f);
+		public static float Abs(float f) => MathF.Abs(f);
 		public static float Clamp01(float f) => Math.Clamp(f, 0f, 1f);
 	}
 
