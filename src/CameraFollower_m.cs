@@ -11,6 +11,7 @@ public class CameraFollower_m : MonoBehaviour
 	private Vector3 CamOffset;
 	private Vector3 cameraposOffset;
 	public bool mbStartFollow;
+	private bool mbViewMoving;
 	public GameObject Obj;
 	void Awake ()
 	{
@@ -36,7 +37,7 @@ public class CameraFollower_m : MonoBehaviour
 		    return;
         if(Obj.tag == "Side")
 		{
-			if(mbStartFollow)
+			if(mbStartFollow && !mbViewMoving)
 			{
 				transform.position=_goPlayer.transform.position+CamOffset;	
 				// Aims one unit ahead in z of the target rather than at its pivot.
@@ -76,9 +77,9 @@ public class CameraFollower_m : MonoBehaviour
 				Obj=_LiCampos[3];;
 			break;
 		}
-    // One-second move; following stops so LateUpdate does not hold the camera. SetingupCamerarFollow
-    // runs when it completes and re-captures the offsets from wherever the camera ended.
-    mbStartFollow=false;
+    // One-second move, which LateUpdate leaves to the tween. SetingupCamerarFollow runs when it
+    // completes and re-captures the offsets from wherever the camera ended.
+    mbViewMoving=true;
     iTween.MoveTo(this.gameObject,iTween.Hash("position",Obj.transform.position,"time",1,"easetype",iTween.EaseType.easeInOutSine,"oncompletetarget",this.gameObject,"oncomplete","SetingupCamerarFollow"));	}
 
 	void CamerapositionFind()
@@ -95,6 +96,7 @@ public class CameraFollower_m : MonoBehaviour
 	void SetingupCamerarFollow()
 	{
 	mbStartFollow=true;
+	mbViewMoving=false;
 	// Both offsets are frozen at this moment, so the camera keeps this exact displacement from the
 	// player until the next call.
 	CamOffset= Obj.gameObject.transform.position- _goPlayer.transform.position;
