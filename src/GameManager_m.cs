@@ -137,7 +137,7 @@ public class GameManager_m : MonoBehaviour
 	}
 	public void ShadowEffect()
 	{
-	   _ImShadow.GetComponent<Image>().color=new Color(_ImShadow.color.r,_ImShadow.color.g,_ImShadow.color.b,_mfAlpha);
+	   _ImShadow.color=new Color(_ImShadow.color.r,_ImShadow.color.g,_ImShadow.color.b,_mfAlpha);
 	}
 	public void Skipintro()
 	{

@@ -27,7 +27,7 @@ public class MenuSceneCamera : MonoBehaviour
 	{
 		// The overlay stays black until the fade starts and ends fully transparent.
 		if (_ImShadow)
-			_ImShadow.GetComponent<Image> ().color = new Color (_ImShadow.color.r, _ImShadow.color.g, _ImShadow.color.b, _mfAlpha);
+			_ImShadow.color = new Color (_ImShadow.color.r, _ImShadow.color.g, _ImShadow.color.b, _mfAlpha);
 	}
 
 	public void IntroductionCamera()

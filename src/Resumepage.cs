@@ -9,7 +9,7 @@ public class Resumepage : MonoBehaviour {
     /// <summary>
     /// Blocks a second Open from stacking another countdown while the page is already showing.
     /// </summary>
-    private bool isOpen=new  bool();   
+    private bool isOpen;   
     private float fillamount=100f;
 
     void Start()

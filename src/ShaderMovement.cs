@@ -9,9 +9,9 @@ public class ShaderMovement : MonoBehaviour
 				float offset = Time.time * scrollSpeed;
 				// .material gives this renderer its own copy. Yaxis takes priority over Xaxis.
 				if (Yaxis) {
-						(GetComponent<Renderer>().material as Material).mainTextureOffset = new Vector2 (0, offset);
+						GetComponent<Renderer>().material.mainTextureOffset = new Vector2 (0, offset);
 				} else if (Xaxis) {
-						(GetComponent<Renderer>().material as Material).mainTextureOffset = new Vector2 (offset, 0);
+						GetComponent<Renderer>().material.mainTextureOffset = new Vector2 (offset, 0);
 				}
 		}		
 }

@@ -224,7 +224,7 @@ public class UI_Manager_m : MonoBehaviour
                 {
                     if (ExternalInterfaceHandler.Instance)
                     {
-                        ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.RewardVideoAds, new ExternalInterfaceHandler.ExternalInterfaceCallBack(VideoWatchComplete));
+                        ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.RewardVideoAds, VideoWatchComplete);
                     }
 
                 }
