@@ -158,9 +158,7 @@ public class ExternalInterfaceHandler : MonoBehaviour
 	public string getStringForBuyButtons (int buttonId)
 	{
 		// Every button id gets the same label.
-		string _str = "Buy";
-		
-		return _str;
+		return "Buy";
 	}
 	
     public void InGame_Ad_INT()

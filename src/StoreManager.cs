@@ -49,8 +49,7 @@ public class StoreManager : MonoBehaviour
     public static int GET_COINS()
     {
         init();
-        int currentCoins = PlayerPrefs.GetInt(KEY_COINS,1);
-        return currentCoins;
+        return PlayerPrefs.GetInt(KEY_COINS,1);
     }
     static void SET_COINS(int coins)
     {
