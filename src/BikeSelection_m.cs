@@ -32,7 +32,7 @@ public class BikeSelection_m : MonoBehaviour
 		public GameObject _goPlayButton, _goBuyButton, _goPriceTAg;
 
 
-		int mymoney;
+		int miBikePrice;
 
 		void Awake ()
 		{
@@ -61,7 +61,7 @@ public class BikeSelection_m : MonoBehaviour
 		{
 		
 
-				RandomRotation ();
+				RotateStand ();
 
 				// The two flags alternate: the light dims to 0, waits 3 s, brightens to 2, waits 3
 				// s, and repeats.
@@ -169,7 +169,7 @@ public class BikeSelection_m : MonoBehaviour
 
 		}
 
-		void RandomRotation ()
+		void RotateStand ()
 		{
 				stand.transform.Rotate (Vector3.up * 10 * Time.deltaTime);
 		}
@@ -255,13 +255,13 @@ public class BikeSelection_m : MonoBehaviour
 		void PLayButtonStatus ()
 		{
 				SetBikePrice ();
-				string mystr = PlayerPrefs.GetString (StaticVariables_m.UnlockedBikeDetails);
+				string unlockString = PlayerPrefs.GetString (StaticVariables_m.UnlockedBikeDetails);
 
-				print (mystr);
+				print (unlockString);
 
 				// Reads one character at SelectedBike, so the saved string must be longer than
 				// that index.
-				if (mystr.Substring (StaticVariables_m.SelectedBike, 1) == "1") {
+				if (unlockString.Substring (StaticVariables_m.SelectedBike, 1) == "1") {
 						_goPlayButton.SetActive (true); 
 						_goBuyButton.SetActive (false); 
 						_goPriceTAg.SetActive (false);
@@ -280,38 +280,38 @@ public class BikeSelection_m : MonoBehaviour
 
 		int SetBikePrice ()
 		{
-				// Caches the price in mymoney; BikePurchase depends on this having run for the
+				// Caches the price in miBikePrice; BikePurchase depends on this having run for the
 				// current bike.
-				mymoney = msBikeprice [StaticVariables_m.SelectedBike];
+				miBikePrice = msBikeprice [StaticVariables_m.SelectedBike];
 
-				mtAmount.text = string.Empty + mymoney;
+				mtAmount.text = string.Empty + miBikePrice;
 
-				return mymoney;
+				return miBikePrice;
 		}
 		public void BikePurchase ()
 		{
 				// Without enough coins the store purchase for item 0 is opened instead and nothing
 				// is deducted.
-				if (mymoney > PlayerPrefs.GetInt (StaticVariables_m.strCoinCount)) {	
+				if (miBikePrice > PlayerPrefs.GetInt (StaticVariables_m.strCoinCount)) {	
 
 						AdManager.instance.BuyItem (0, true, null);
 						print ("Unlock All Bikes");
 				} else {
 						// Coins are deducted before the bike is marked owned; both are stored in
 						// PlayerPrefs.
-						PlayerPrefs.SetInt (StaticVariables_m.strCoinCount, PlayerPrefs.GetInt (StaticVariables_m.strCoinCount) - mymoney);
-						string mystr = PlayerPrefs.GetString (StaticVariables_m.UnlockedBikeDetails);
-						char[] x =  mystr.ToCharArray ();
-						x [StaticVariables_m.SelectedBike] = '1';
+						PlayerPrefs.SetInt (StaticVariables_m.strCoinCount, PlayerPrefs.GetInt (StaticVariables_m.strCoinCount) - miBikePrice);
+						string unlockString = PlayerPrefs.GetString (StaticVariables_m.UnlockedBikeDetails);
+						char[] unlockFlags =  unlockString.ToCharArray ();
+						unlockFlags [StaticVariables_m.SelectedBike] = '1';
 						
-						mystr = string.Empty;
+						unlockString = string.Empty;
 						// Rebuilds the string char by char; for example "100" with bike 2 bought
 						// becomes "101".
-						for (int i=0; i<x.Length; i++) {
-								mystr = mystr + x [i];
+						for (int i=0; i<unlockFlags.Length; i++) {
+								unlockString = unlockString + unlockFlags [i];
 						}
 						
-						PlayerPrefs.SetString (StaticVariables_m.UnlockedBikeDetails, mystr);
+						PlayerPrefs.SetString (StaticVariables_m.UnlockedBikeDetails, unlockString);
 				}
 				PLayButtonStatus ();
 				SetGemsCount ();
@@ -327,16 +327,16 @@ public class BikeSelection_m : MonoBehaviour
 		/// </summary>
 		public void VideoAdBikepurchaseStatus ()
 		{
-				string mystr = PlayerPrefs.GetString (StaticVariables_m.UnlockedBikeDetails);
-				char[] x =  mystr.ToCharArray ();
-				x [StaticVariables_m.SelectedBike] = '1';
+				string unlockString = PlayerPrefs.GetString (StaticVariables_m.UnlockedBikeDetails);
+				char[] unlockFlags =  unlockString.ToCharArray ();
+				unlockFlags [StaticVariables_m.SelectedBike] = '1';
 		
-				mystr = string.Empty;
-				for (int i=0; i<x.Length; i++) {
-						mystr = mystr + x [i];
+				unlockString = string.Empty;
+				for (int i=0; i<unlockFlags.Length; i++) {
+						unlockString = unlockString + unlockFlags [i];
 				}
 		
-				PlayerPrefs.SetString (StaticVariables_m.UnlockedBikeDetails, mystr);
+				PlayerPrefs.SetString (StaticVariables_m.UnlockedBikeDetails, unlockString);
 				PLayButtonStatus ();
 		}
 
