@@ -73,18 +73,18 @@ public class LevelWin_m : MonoBehaviour
 
 	void SettingTImeFormat ()
 	{
-		int yourTime = Mathf.FloorToInt (StaticVariables_m.GameTime / 60);
-		int yourTimeSeconds = Mathf.FloorToInt (StaticVariables_m.GameTime % 60);
+		int targetTime = Mathf.FloorToInt (StaticVariables_m.GameTime / 60);
+		int targetTimeSeconds = Mathf.FloorToInt (StaticVariables_m.GameTime % 60);
 
 		// Elapsed time is the target minus the time left on GameManager_m's clock.
-		float eclipesdTime = (StaticVariables_m.GameTime - GameManager_m.Instance.mfGameTime);
+		float elapsedTime = (StaticVariables_m.GameTime - GameManager_m.Instance.mfGameTime);
 
-		int playerTime = Mathf.FloorToInt (eclipesdTime / 60);
-		int playerTimeSecond = Mathf.FloorToInt (eclipesdTime % 60);
+		int playerTime = Mathf.FloorToInt (elapsedTime / 60);
+		int playerTimeSecond = Mathf.FloorToInt (elapsedTime % 60);
 
-		 timescore = (int)eclipesdTime * 100;
+		 timescore = (int)elapsedTime * 100;
 
-		mtTargetTime.text = "TARGET TIME : " + yourTime.ToString ("00") + " : " + yourTimeSeconds.ToString ("00");
+		mtTargetTime.text = "TARGET TIME : " + targetTime.ToString ("00") + " : " + targetTimeSeconds.ToString ("00");
 		
 		mtMytime.text = "PLAYER TIME : " + playerTime.ToString ("00") + " : " + playerTimeSecond.ToString ("00")	;
 
@@ -92,15 +92,15 @@ public class LevelWin_m : MonoBehaviour
 		// Under a minute: (T-1)*1500 plus (60-s)*60; target 2 min, 40 s taken gives
 		// 1500+1200=2700.
 		if (playerTime == 0) {
-						timescore = ((yourTime - 1) * 60 * 25) + ((60 - playerTimeSecond) * 60);
+						timescore = ((targetTime - 1) * 60 * 25) + ((60 - playerTimeSecond) * 60);
 						print ("timescore" + timescore);
-				} else if (yourTime == playerTime) {
+				} else if (targetTime == playerTime) {
 						// Same minute as the target: only seconds count, e.g. 1:30 of 1:xx gives
 						// 1800.
 						timescore = ((60 - playerTimeSecond)*60);
 						print ("timescore" + timescore);
 				} else {
-						timescore = ((yourTime - playerTime) * 60 * 25) + ((60 - playerTimeSecond)*60);
+						timescore = ((targetTime - playerTime) * 60 * 25) + ((60 - playerTimeSecond)*60);
 						print ("timescore" + timescore);
 				}
 				
@@ -126,13 +126,13 @@ public class LevelWin_m : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Adds Myno coins as an ad reward and animates the total.
+	/// Adds Amount coins as an ad reward and animates the total.
 	/// </summary>
-	public void WatchAd (int Myno)
+	public void WatchAd (int Amount)
 	{
 
 		print ("watch Ad");
-		PlayerPrefs.SetInt (StaticVariables_m.strCoinCount, PlayerPrefs.GetInt (StaticVariables_m.strCoinCount) + Myno);
+		PlayerPrefs.SetInt (StaticVariables_m.strCoinCount, PlayerPrefs.GetInt (StaticVariables_m.strCoinCount) + Amount);
 		TargetGemscount = PlayerPrefs.GetInt (StaticVariables_m.strCoinCount);
 		SetvalIncrement ();
 		

@@ -619,14 +619,14 @@ public class MenuUI_canvas : MonoBehaviour
     {
         // Toggles between 1 and 0 and shows the new state on the label. Any other stored value
         // leaves the value and the label unchanged, but the listener is still refreshed.
-        int valuee = PlayerPrefs.GetInt(StaticVariables_m.SoundStatus);
-        if (valuee == 1)
+        int keyValue = PlayerPrefs.GetInt(StaticVariables_m.SoundStatus);
+        if (keyValue == 1)
         {
             mytext.text = "Sound Off";
             PlayerPrefs.SetInt(StaticVariables_m.SoundStatus, 0);
 
         }
-        else if (valuee == 0)
+        else if (keyValue == 0)
         {
             mytext.text = "Sound On";
             PlayerPrefs.SetInt(StaticVariables_m.SoundStatus, 1);
@@ -663,11 +663,11 @@ public class MenuUI_canvas : MonoBehaviour
 
 
 
-    public void WatchAd(int Myno)
+    public void WatchAd(int Amount)
     {
         // Adds the reward to the saved coins. A negative value takes coins away, and there is no
         // upper limit.
-        PlayerPrefs.SetInt(StaticVariables_m.strCoinCount, PlayerPrefs.GetInt(StaticVariables_m.strCoinCount) + Myno);
+        PlayerPrefs.SetInt(StaticVariables_m.strCoinCount, PlayerPrefs.GetInt(StaticVariables_m.strCoinCount) + Amount);
     }
     /// <summary>
     /// All five coin labels show the same saved value.
@@ -730,7 +730,7 @@ public class MenuUI_canvas : MonoBehaviour
 
         // Bike 2 needs 5 videos and unlocks on the fifth. Bikes outside 1 to 3 need 0, so their
         // first video unlocks them.
-        if (_count >= getVideoToSeeBasedOnSelectedGun())
+        if (_count >= getVideoToSeeBasedOnSelectedBike())
         {
             BikeSelection_m.Instance.VideoAdBikepurchaseStatus();
         }
@@ -744,7 +744,7 @@ public class MenuUI_canvas : MonoBehaviour
     /// <summary>
     /// Videos needed per bike number: 1 needs 3, 2 needs 5, 3 needs 7, any other needs 0.
     /// </summary>
-    int getVideoToSeeBasedOnSelectedGun()
+    int getVideoToSeeBasedOnSelectedBike()
     {
         int _vidCount = 0;
         switch (StaticVariables_m.SelectedBike)
@@ -768,13 +768,13 @@ public class MenuUI_canvas : MonoBehaviour
 
 
 
-        int _count1 = PlayerPrefs.GetInt("VideoGun_Zombie_" + StaticVariables_m.SelectedBike);
+        int _count = PlayerPrefs.GetInt("VideoGun_Zombie_" + StaticVariables_m.SelectedBike);
       
 
-        int _vidCount = getVideoToSeeBasedOnSelectedGun();
+        int _vidCount = getVideoToSeeBasedOnSelectedBike();
        
             // Remaining videos shown to the player. For example, bike 3 with 2 watched shows 5.
-            _vidCount = _vidCount - _count1;
+            _vidCount = _vidCount - _count;
 
         txt_VideoAdsCount.text = string.Empty + _vidCount;
     }
