@@ -5,7 +5,7 @@ public class ZombieeTrigger : MonoBehaviour {
 	public GameObject _bullet,_zombiee,ZombieeRenderer;
 	public Texture[] _textures;
 
-	private GameObject _obj1;
+	private GameObject _bulletClone;
 
 	void Start () {
 		// _bullet is a hidden template; Shoot activates clones of it.
@@ -35,13 +35,13 @@ public class ZombieeTrigger : MonoBehaviour {
 				ZombieeRenderer.GetComponent<Renderer>().enabled=false;
 		}
 		_zombiee.SetActive(false);
-		// _obj1 holds only the newest clone, so this destroys that one.
+		// _bulletClone holds only the newest clone, so this destroys that one.
 		Invoke("DestroyBullet",2f);
-		_obj1=(GameObject) Instantiate(_bullet.gameObject,Bike_Manager_m.instance._myBikes.transform.position
+		_bulletClone=(GameObject) Instantiate(_bullet.gameObject,Bike_Manager_m.instance._myBikes.transform.position
                                                    +new Vector3(2f,1.5f,0.5f),Quaternion.identity);
-		_obj1.SetActive(true);
+		_bulletClone.SetActive(true);
 		// The bullet starts near the bike and reaches the zombie's position in 0.4 seconds.
-		iTween.MoveTo (_obj1,iTween.Hash ("position",_zombiee.transform.position,"time",0.4f));
+		iTween.MoveTo (_bulletClone,iTween.Hash ("position",_zombiee.transform.position,"time",0.4f));
 		GetComponent<Collider>().enabled=false;
 		if(SoundController.instance)
 		SoundController.instance.PlayClip (SoundController.instance.ShootSound);
@@ -50,7 +50,7 @@ public class ZombieeTrigger : MonoBehaviour {
 
 	void DestroyBullet()
 	{
-	Destroy (_obj1);
+	Destroy (_bulletClone);
 	}
 
 }
