@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-/// <summary>Old menu (MenuScene): jobs 1 to 10.</summary>
+/// <summary>Old menu (MenuScene).</summary>
 public class MenuTests
 {
 	[Fact]

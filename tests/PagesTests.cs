@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-/// <summary>New pages (Menu), coins and the Facebook Pay menu: jobs 24 to 27.</summary>
+/// <summary>New pages (Menu), coins and the Facebook Pay menu.</summary>
 public class PagesTests
 {
 	static bool Part(int level, string part) => Get("Level" + level).transform.Find(part).gameObject.activeSelf;

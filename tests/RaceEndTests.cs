@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-/// <summary>The race's win, crash, continue and fail screens and its cameras: jobs 18 to 22.</summary>
+/// <summary>The race's win, crash, continue and fail screens and its cameras.</summary>
 public class RaceEndTests
 {
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-/// <summary>The race (InGame): jobs 11 to 22.</summary>
+/// <summary>The race (InGame).</summary>
 public class RaceTests
 {
 	static int Played(string clip) => Get(clip).GetComponent<AudioSource>().playCount;

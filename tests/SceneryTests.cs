@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-/// <summary>Traps and scenery of a level, and the showroom stand: job 23.</summary>
+/// <summary>Traps and scenery of a level, and the showroom stand.</summary>
 public class SceneryTests
 {
 	/// <summary>Samples a value every frame for the given seconds.</summary>
