@@ -31,7 +31,7 @@ public class SmoothFollowCs : MonoBehaviour
 	void Start ()
 	{
 		GetTarget();
-		// CameraView only stores values. lerpingAmount copies them at the end of Update, so a call
+		// CameraView only stores values. ApplyCameraView copies them at the end of Update, so a call
 		// changes the offset from the next frame on.
 		CameraView(4,1,-1);
 	}
@@ -76,7 +76,7 @@ public class SmoothFollowCs : MonoBehaviour
 	                    // Looks at a point one unit above the target's pivot.
 	                    transform.LookAt(Target.transform.position + new Vector3(0, 1, 0));
 	                }
-	       lerpingAmount();
+	       ApplyCameraView();
 		}
 
 		public void CameraView(float xpos,float ypos,float zpos)
@@ -90,7 +90,7 @@ public class SmoothFollowCs : MonoBehaviour
 		/// Copies the pending values with no interpolation. The smoothing comes only from the
 		/// position lerp.
 		/// </summary>
-		void lerpingAmount()
+		void ApplyCameraView()
 		{
 			mfXpos=Xnew;
 			mfHeight=Ynew;
