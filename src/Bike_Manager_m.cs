@@ -38,13 +38,10 @@ public class Bike_Manager_m : MonoBehaviour
 
 		public void ActivatingBike ()
 		{
-				int MyKartNo = StaticVariables_m.SelectedBike;
-
-
 				if (_myBikes == null) {
 						// Prefab is loaded by name from Resources using the bike number; a missing
 						// prefab makes Instantiate fail.
-						_myBikes = Instantiate (Resources.Load ("DevilsBike_NEW_"+MyKartNo))as GameObject;
+						_myBikes = Instantiate (Resources.Load ("DevilsBike_NEW_"+StaticVariables_m.SelectedBike))as GameObject;
 				}
 				
 				// A zero vector means no resume point, so the bike keeps its spawn position.
